@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public override string ToString() { return name; }
-
 		public static void Destroy(Object obj)
 		{
 			if (!IsNull(obj))
@@ -305,7 +303,15 @@ namespace UnityEngine
 			if (method == null)
 				return false;
 			object[] args = method.GetParameters().Length == 0 ? null : new object[] { value };
-			method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
+			try
+			{
+				method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
+			}
+			catch (Exception e)
+			{
+				// As in Unity, a script's exception is logged and the frame goes on.
+				Debug.Log(e.GetType().Name + ": " + e.Message + " (" + GetType().Name + "." + methodName + ")");
+			}
 			return true;
 		}
 

@@ -30,8 +30,6 @@ namespace StandIn
 		/// <summary>Builds the named scene; false when there is no such scene.</summary>
 		public static Func<string, bool> Scenes;
 
-		public static int Frame { get; private set; }
-
 		/// <summary>The live objects, in creation order.</summary>
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 
@@ -41,7 +39,6 @@ namespace StandIn
 		/// <summary>Runs one frame of dt unscaled seconds: Start, Update, timers, coroutines, LateUpdate.</summary>
 		public static void Step(float dt)
 		{
-			Frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			MonoBehaviour[] list = behaviours.ToArray();

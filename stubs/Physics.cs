@@ -41,7 +41,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public float distance;
-		public Collider collider;
 	}
 
 	public class Collider : Component
@@ -70,7 +69,7 @@ namespace UnityEngine
 			float d = along - System.MathF.Sqrt(r * r - gap);
 			if (d < 0 || d > maxDistance)
 				return false;
-			hitInfo = new RaycastHit { point = ray.origin + ray.direction * d, distance = d, collider = this };
+			hitInfo = new RaycastHit { point = ray.origin + ray.direction * d, distance = d };
 			return true;
 		}
 	}
