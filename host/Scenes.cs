@@ -91,9 +91,7 @@ namespace Host
 			h.timerOrModeIDLabel = Label<UILabel>("TimerOrModeID", hud);
 			h.timerOrModeIDLabel.gameObject.AddComponent<Timer>();
 			h.shootOrTimeText = Label<UILabel>("ShootOrTime", hud, true);
-			h.wind = Label<UILabel>("Wind", hud);
-			h.TargetScore = Label<UILabel>("TargetScore", hud);
-			h.TargetScoreLable = h.TargetScore.gameObject;
+			h.TargetScoreLable = Make("TargetScore", "Untagged", hud);
 			UIWidget kicksGroup = Label<UIWidget>("KicksGroup", hud);
 			UIWidget kicksBar = Label<UIWidget>("KicksBar", kicksGroup.gameObject);
 			h.remainingKicksSprite = Label<UISprite>("RemainingKicks", kicksBar.gameObject);
@@ -172,7 +170,6 @@ namespace Host
 		{
 			GameObject ball = Make("Ball", "Untagged", null, new Vector3(0, 0.11f, 0));
 			ball.AddComponent<SphereCollider>();
-			ball.AddComponent<Rigidbody>();
 			GameObject camera = Make("Main Camera", "MainCamera", null, new Vector3(0, 10, -20));
 			camera.AddComponent<Camera>();
 			camera.AddComponent<InGameState_Script>();
@@ -182,8 +179,9 @@ namespace Host
 
 			Make("Score").AddComponent<UILabel>().gameObject.AddComponent<ScoreHUD>();
 			Make("Clock").AddComponent<UILabel>().gameObject.AddComponent<ScorerTimeHUD>();
-			foreach (string name in new[] { "Team1Name", "Team2Name", "PauseButton" })
+			foreach (string name in new[] { "Team1Name", "Team2Name" })
 				Make(name).AddComponent<UILabel>().gameObject.AddComponent<HudScript>();
+			Make("PauseButton").AddComponent<HudScript>();
 			GameObject shield = Make("Shield");
 			shield.AddComponent<SpriteRenderer>();
 			shield.AddComponent<SetShield>().localOrVisiting = "LocalTeam";
