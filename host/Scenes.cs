@@ -46,11 +46,6 @@ namespace Host
 			return widget;
 		}
 
-		static AudioSource Sound(GameObject go)
-		{
-			return go.AddComponent<AudioSource>();
-		}
-
 		static bool Build(string scene)
 		{
 			switch (scene)
@@ -76,10 +71,10 @@ namespace Host
 			camera.transform.eulerAngles = new Vector3(6, 360f, 0);
 			camera.AddComponent<Camera>();
 			GameObject music = Make("BackgroundMusic");
-			Sound(music);
+			music.AddComponent<AudioSource>();
 			music.AddComponent<BackgroundMusicController>();
 			GameObject effects = Make("SoundEffects");
-			Sound(effects);
+			effects.AddComponent<AudioSource>();
 			effects.AddComponent<SoundEffectManager>();
 
 			GameObject hud = Make("HUD", "HUD");
@@ -145,7 +140,7 @@ namespace Host
 				Make("TargetParents", "TargetParents");
 
 			GameObject managers = Make("GameManager");
-			Sound(managers);
+			managers.AddComponent<AudioSource>();
 			GameManager game = managers.AddComponent<GameManager>();
 			game.goalkeeperMaterial = new Material();
 			game.goalkeeperTextures = new[] { new Texture { name = "Keeper1" }, new Texture { name = "Keeper2" } };
@@ -199,7 +194,7 @@ namespace Host
 			Make("SettingsMenu", "SettingsMenuListener").AddComponent<GameSettingsMenuManager>();
 			Make("CoinsShop", "MenuListener").AddComponent<CoinsShopMenuListener>();
 			GameObject music = Make("BackgroundMusic");
-			Sound(music);
+			music.AddComponent<AudioSource>();
 			music.AddComponent<BackgroundMusicController>();
 		}
 

@@ -124,11 +124,9 @@ namespace UnityEngine
 			if (value == selfActive)
 				return;
 			bool wasActive = activeInHierarchy;
-			if (!value)
-				ForActive(b => b.EnabledChanged(false));
 			selfActive = value;
-			if (!wasActive && activeInHierarchy)
-				ForActive(b => b.Activated());
+			if (wasActive != activeInHierarchy)
+				ForActive(b => { if (value) b.Activated(); else b.EnabledChanged(false); });
 		}
 
 		// Runs the action on the MonoBehaviours of this object and its active descendants.
@@ -244,14 +242,10 @@ namespace UnityEngine
 			get { return isEnabled; }
 			set
 			{
-				if (isEnabled == value)
-					return;
-				MonoBehaviour b = this as MonoBehaviour;
-				if (b != null && !value)
-					b.EnabledChanged(false);
 				isEnabled = value;
-				if (b != null && value)
-					b.EnabledChanged(true);
+				MonoBehaviour b = this as MonoBehaviour;
+				if (b != null)
+					b.EnabledChanged(value);
 			}
 		}
 	}

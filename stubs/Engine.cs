@@ -43,20 +43,20 @@ namespace StandIn
 			Time.time += Time.deltaTime;
 			MonoBehaviour[] list = behaviours.ToArray();
 			foreach (MonoBehaviour b in list)
-				if (b.running && !b.destroyed && !b.started)
+				if (b.running && !b.started)
 				{
 					b.started = true;
 					b.Call("Start", null);
 				}
 			foreach (MonoBehaviour b in list)
-				if (b.running && !b.destroyed && b.started)
+				if (b.running && b.started)
 					b.Call("Update", null);
 			RunTimers();
 			foreach (Coroutine c in coroutines.ToArray())
 				if (coroutines.Contains(c) && c.owner.gameObject.activeInHierarchy && c.resumeAt <= Time.time && !Resume(c))
 					coroutines.Remove(c);
 			foreach (MonoBehaviour b in list)
-				if (b.running && !b.destroyed && b.started)
+				if (b.running && b.started)
 					b.Call("LateUpdate", null);
 			behaviours.RemoveAll(b => b.destroyed);
 			coroutines.RemoveAll(c => c.owner.destroyed);
