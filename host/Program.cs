@@ -1,5 +1,5 @@
-// The start: `freekick SCENE [GAME_MODE] [LEVEL]`, then one command a line on standard input (# starts a
-// comment). After each line it prints one line of what the screen shows.
+// The start: `freekick SCENE [GAME_MODE] [LEVEL]` or `freekick Match [TEAM1 TEAM2]`, then one command a line on
+// standard input (# starts a comment). After each line it prints one line of what the screen shows.
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -16,11 +16,17 @@ namespace Host
 		{
 			if (args.Length < 1 || Array.IndexOf(Scenes.Names, args[0]) < 0)
 			{
-				Console.Error.WriteLine("usage: freekick SCENE [GAME_MODE] [LEVEL]   scenes: " + string.Join(", ", Scenes.Names));
+				Console.Error.WriteLine("usage: freekick SCENE [GAME_MODE] [LEVEL] | Match [TEAM1 TEAM2]   scenes: " + string.Join(", ", Scenes.Names));
 				return 2;
 			}
-			string mode = args.Length > 1 ? GameMode(args[1]) : Constants.GAME_MODE_PLAY_LEVELS;
-			int level = args.Length > 2 ? int.Parse(args[2], CultureInfo.InvariantCulture) : 1;
+			bool match = args[0] == "Match";
+			if (match && args.Length > 2)
+			{
+				ControllerScript.team1 = args[1];
+				ControllerScript.team2 = args[2];
+			}
+			string mode = args.Length > 1 && !match ? Constant("GAME_MODE_", args[1]) : Constants.GAME_MODE_PLAY_LEVELS;
+			int level = args.Length > 2 && !match ? int.Parse(args[2], CultureInfo.InvariantCulture) : 1;
 			Scenes.Open(args[0], mode, level);
 			Wait(Frame);
 			Console.WriteLine(Scenes.Screen());
@@ -45,13 +51,13 @@ namespace Host
 			return 0;
 		}
 
-		// A GAME_MODE is given by its Constants field name or its value.
-		static string GameMode(string given)
+		// A GAME_MODE or INAPPKEY is given by its Constants field name (with the prefix) or its value.
+		static string Constant(string prefix, string given)
 		{
 			foreach (FieldInfo f in typeof(Constants).GetFields(BindingFlags.Public | BindingFlags.Static))
-				if (f.Name.StartsWith("GAME_MODE_") && (f.Name == given || (string)f.GetValue(null) == given))
+				if (f.Name.StartsWith(prefix) && (f.Name == given || (string)f.GetValue(null) == given))
 					return (string)f.GetValue(null);
-			throw new ArgumentException("unknown game mode " + given);
+			throw new ArgumentException("unknown " + prefix + " constant " + given);
 		}
 
 		static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -115,7 +121,17 @@ namespace Host
 				Named(word[1]).transform.position = new Vector3(Number(word[2]), Number(word[3]), Number(word[4]));
 				break;
 			case "tap":
-				Named(word[1]).SendMessage(word[2], word.Length > 3 ? word[3] : null);
+				GameObject tapped = Named(word[1]);
+				// Not buttons: a purchase is answered by the store alone.
+				if (tapped.GetComponent<IOS_StoreKitManagerScript>() != null || tapped.GetComponent<GameSettingsMenuManager>() != null || tapped.GetComponent<CoinsShopMenuListener>() != null)
+					throw new ArgumentException("only the store answers a purchase");
+				tapped.SendMessage(word[2], word.Length > 3 ? word[3] : null);
+				break;
+			case "buy":
+				IOS_StoreKitManagerScript.PurchaseItem(Constant("INAPPKEY_", word[1]));
+				break;
+			case "restore":
+				IOS_StoreKitManagerScript.RestoreProducts();
 				break;
 			default:
 				throw new ArgumentException("unknown command");

@@ -9,7 +9,7 @@ namespace Host
 {
 	public static class Scenes
 	{
-		public static readonly string[] Names = { "GamePlay", "Modes", "Episodes", "Match", "MenuScene" };
+		public static readonly string[] Names = { "GamePlay", "Modes", "Match", "MenuScene" };
 
 		/// <summary>Starts afresh in a scene, with the game mode and level the menus would have chosen.</summary>
 		public static void Open(string scene, string gameMode, int level)
@@ -52,7 +52,6 @@ namespace Host
 			{
 			case "GamePlay":
 			case "Modes":
-			case "Episodes":
 				Play(scene);
 				return true;
 			case "Match":
@@ -136,8 +135,6 @@ namespace Host
 			launcher.projectileSpawn = emitter.transform;
 			if (scene == "GamePlay")
 				Make("ShootAI").AddComponent<ShootAI>();
-			if (scene == "Episodes")
-				Make("TargetParents", "TargetParents");
 
 			GameObject managers = Make("GameManager");
 			managers.AddComponent<AudioSource>();
@@ -153,11 +150,6 @@ namespace Host
 			{
 				game.enabled = false;
 				managers.AddComponent<GamePlayManager>();
-			}
-			else if (scene == "Episodes")
-			{
-				game.enabled = false;
-				managers.AddComponent<GameManagerLevels>();
 			}
 		}
 

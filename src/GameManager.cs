@@ -271,6 +271,8 @@ public class GameManager : MonoBehaviour
         {
 			GoalKeeperLevel.share.setLevel(goalkeeperLevel);
 		}
+		if (isTimeLevel)
+			timeRemaining = Mathf.RoundToInt(Timer.timer);
     }
 
     /// <summary>

@@ -156,9 +156,7 @@ public class HUDManagerScript : MonoBehaviour{
 			}
 		}
 		
-		if(levelNumberLabel != null){
-			levelNumberLabel.text = GameManager.instance.score.ToString();
-		}
+		updateLevelLabel();
 		// The displayed text doubles as the localization key, so these strings must match entries
 		// in the localization table; reloading the language reapplies the translation.
 		teamNameLabel.GetComponent<UILocalize>().key = teamNameLabel.text;
@@ -169,7 +167,7 @@ public class HUDManagerScript : MonoBehaviour{
 	public void updateRemainingKicks(){
 		if(!isTimeActive){
 			shootOrTimeText.text = "Shots";
-			timerOrModeIDLabel.text = GameManager.instance.hitsRemaining.ToString();
+			timerOrModeIDLabel.text = (GamePlayManager.instance != null ? GamePlayManager.instance.hitsRemaining : GameManager.instance.hitsRemaining).ToString();
 		}else{
 			shootOrTimeText.text = "time";
 		}
@@ -179,7 +177,7 @@ public class HUDManagerScript : MonoBehaviour{
 	
 	public void updateLevelLabel(){
 		if(levelNumberLabel != null){
-			levelNumberLabel.text = GameManager.instance.score.ToString();
+			levelNumberLabel.text = (GamePlayManager.instance != null ? GamePlayManager.instance.score : GameManager.instance.score).ToString();
 		}
 	}
 	

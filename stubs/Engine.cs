@@ -71,7 +71,7 @@ namespace StandIn
 				if (next == null)
 					return;
 				timers.Remove(next);
-				if (next.owner == null || !next.owner.destroyed)
+				if ((object)next.owner == null || !next.owner.destroyed)
 					next.action();
 			}
 		}

@@ -6,7 +6,7 @@ using Xunit;
 public class LevelPlayTests : Play
 {
 	[Fact]
-	public void GoalsScoreByAreaAndTheLastCompletesTheLevel()
+	public void GoalsScoreByAreaAndTheLastCompletesTheLevelWhoseNextStartsWithAllItsKicks()
 	{
 		Open("GamePlay", 1);
 		Begin();
@@ -19,6 +19,10 @@ public class LevelPlayTests : Play
 		Assert.Equal(2, ControllerScript.getMaximumUnlockLevel());
 		Assert.Equal(500f, ControllerScript.getCoins());
 		Assert.Equal("1", Text("CompleteLevel"));
+		Do("tap HUDManager NextLevel");
+		Begin();
+		Assert.Equal(LevelInstatination.levelsArray[2].remainingHits, GameManager.instance.hitsRemaining);
+		Assert.Equal(LevelInstatination.levelsArray[2].remainingHits.ToString(), Text("TimerOrModeID"));
 	}
 
 	[Theory]
@@ -108,6 +112,20 @@ public class LevelPlayTests : Play
 		Assert.True(Menu("SummaryMenu"));
 		Assert.False(GameObject.FindGameObjectWithTag("HUD"));
 		Assert.Equal(0f, Time.timeScale);
+	}
+
+	[Theory]
+	[InlineData(0f, 3)]
+	[InlineData(12f, 2)]
+	public void ATimedLevelsStarsFollowTheTimeLeft(float late, int stars)
+	{
+		Open("GamePlay", 3);
+		Begin();
+		Wait(10);
+		Goal(3f, 2f);
+		Wait(late);
+		Goal(0f, 0.5f);
+		Assert.Equal(stars, ControllerScript.getLevelStars(3));
 	}
 
 	[Fact]

@@ -9,9 +9,8 @@ public class MatchTests : Play
 	[Fact]
 	public void TheLabelsShowScoreClockAndTeams()
 	{
-		ControllerScript.team1 = "Lions";
-		ControllerScript.team2 = "Eagles";
-		Open("Match");
+		System.Console.SetIn(new System.IO.StringReader(""));
+		Host.Program.Main(new[] { "Match", "Lions", "Eagles" });
 		State.score_local = 2;
 		Wait(125.5f);
 		Assert.Equal("2 - 0", Text("Score"));

@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-/// <summary>GamePlayManager's modes with Ball.cs (scene Modes) and GameManagerLevels (scene Episodes).</summary>
+/// <summary>GamePlayManager's modes with Ball.cs (scene Modes).</summary>
 public class ModesTests : Play
 {
 	static GamePlayManager Manager { get { return GamePlayManager.instance; } }
@@ -109,10 +109,12 @@ public class ModesTests : Play
 		Assert.Equal("Get Coins", Text("TimerOrModeID"));
 		for (int round = 2; round <= 4; round++)
 			Hit("Target_1000");
+		Assert.Equal("3000", Text("LevelNumber"));
 		Assert.Contains(Targets(), t => t.sprite == 5);
 		for (int kick = 0; kick < 4; kick++)
 			Hit("Wall");
 		Assert.Equal(1, Manager.hitsRemaining);
+		Assert.Equal("1", Text("TimerOrModeID"));
 		Assert.False(Menu("SummaryMenu"));
 		Hit("Wall");
 		Assert.True(Menu("SummaryMenu"));
@@ -126,63 +128,5 @@ public class ModesTests : Play
 		Hit("Wall");
 		Assert.True(Menu("RateUsMenu"));
 		Assert.False(Menu("SummaryMenu"));
-	}
-}
-
-/// <summary>GameManagerLevels' kick results by mode, handed to it as a ball script would.</summary>
-public class EpisodeTests : Play
-{
-	static GameManagerLevels Manager { get { return GameManagerLevels.instance; } }
-
-	static void Kick(bool hit, int points)
-	{
-		Manager.hitToTargetSuccessfull = hit;
-		Manager.playerDidHitTheBall(points);
-		Wait(0.1f);
-	}
-
-	[Fact]
-	public void LevelsCountTargetsAndKicks()
-	{
-		Open("Episodes", 2);
-		Assert.Equal(4, Manager.hitsRemaining);
-		Kick(true, 1000);
-		Assert.Equal(1, Manager.targetRemaining);
-		Kick(false, 0);
-		Assert.Equal(3, Manager.hitsRemaining);
-		Kick(true, 1500);
-		Assert.Equal(3, ControllerScript.CURRENT_PLAYING_LEVEL);
-		Assert.Equal(2500, Manager.score);
-		Assert.Equal(10, Manager.hitsRemaining);
-		while (Manager.hitsRemaining > 0)
-			Kick(false, 0);
-		Assert.True(Menu("SummaryMenu"));
-	}
-
-	[Fact]
-	public void AgainstTheClockOnlyAHitBuildsTheNextRound()
-	{
-		Open("Episodes", 1, Constants.GAME_MODE_AGAINST_CLOCK);
-		Manager.instantiateLevel();
-		Assert.Equal(1, Constants.randomLevel);
-		int kicks = Manager.hitsRemaining;
-		Kick(false, 0);
-		Assert.Equal(1, Constants.randomLevel);
-		Assert.Equal(kicks, Manager.hitsRemaining);
-		Kick(true, 1000);
-		Assert.Equal(2, Constants.randomLevel);
-		Assert.Equal(1000, Manager.score);
-	}
-
-	[Fact]
-	public void KnockoutEndsAtTheFirstMissUnlessTheGameHasEnded()
-	{
-		Open("Episodes", 1, Constants.GAME_MODE_KNOCK_OUT);
-		ControllerScript.isGameEnd = true;
-		Kick(false, 0);
-		Assert.False(Menu("SummaryMenu"));
-		ControllerScript.isGameEnd = false;
-		Kick(false, 0);
-		Assert.True(Menu("SummaryMenu"));
 	}
 }

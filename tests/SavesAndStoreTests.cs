@@ -82,12 +82,14 @@ public class SavesAndStoreTests : Play
 	}
 
 	[Fact]
-	public void UnpaidPurchasesAndRestoresChangeNothing()
+	public void UnpaidPurchasesAndRestoresChangeNothingAndNoTapAnswersForTheStore()
 	{
 		Open("MenuScene");
-		IOS_StoreKitManagerScript.PurchaseItem(Constants.INAPPKEY_500COINS);
-		IOS_StoreKitManagerScript.PurchaseItem(Constants.INAPPKEY_REMOVEADS);
-		IOS_StoreKitManagerScript.RestoreProducts();
+		Do("buy INAPPKEY_500COINS");
+		Do("buy INAPPKEY_REMOVEADS");
+		Do("restore");
+		Assert.Throws<System.ArgumentException>(() => Do("tap IOS_StoreKitManager InAppSuccessfull " + Constants.INAPPKEY_500COINS));
+		Assert.Throws<System.ArgumentException>(() => Do("tap SettingsMenu adRemovalInappSuccessfull"));
 		Assert.Equal(500f, ControllerScript.getCoins());
 		Assert.True(ControllerScript.shouldDisplayAds());
 	}
