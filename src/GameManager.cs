@@ -345,7 +345,7 @@ public class GameManager : MonoBehaviour
 
     /// <summary>
     /// One coin per full 250 points, using integer division. For example, a score of 740 gives 2
-    /// coins and 249 gives 0.
+    /// coins and 249 gives 0. The score is zeroed afterwards, so it is paid out only once.
     /// </summary>
     void SaveCoins()
     {
@@ -353,6 +353,7 @@ public class GameManager : MonoBehaviour
         totScore += instance.score;
         addedCoins += instance.score / 250;
         ControllerScript.updateCoins(latestCoin);
+        instance.score = 0;
     }
 
     public void InstantiateLevel(int Level)

@@ -296,7 +296,7 @@ public class GameManagerLevels : MonoBehaviour {
 
             // The next level unlocks only when the level just left was the highest unlocked one in
             // the highest unlocked episode. Replaying an earlier level unlocks nothing.
-            if (ControllerScript.CURRENT_PLAYING_EPISODE == ControllerScript.getMaximumUnlockEpisode() && ControllerScript.CURRENT_PLAYING_LEVEL - 1 == ControllerScript.getMaximumUnlockLevel())
+            if (ControllerScript.CURRENT_PLAYING_EPISODE == ControllerScript.getMaximumUnlockEpisode() && ControllerScript.CURRENT_PLAYING_LEVEL == ControllerScript.getMaximumUnlockLevel())
             {
                 ControllerScript.setMaximumUnlockLevel(ControllerScript.getMaximumUnlockLevel() + 1);
 
@@ -313,29 +313,34 @@ public class GameManagerLevels : MonoBehaviour {
         }
         ControllerScript.CURRENT_PLAYING_LEVEL = Level;
 
-        // This is a flat index into the level table. For example, episode 2, level 3 with 10
-        // levels per episode gives 13. For any level of 1 or more, this formula never reaches
-        // index 0.
-        int levelNo = ControllerScript.CURRENT_PLAYING_LEVEL + (ControllerScript.CURRENT_PLAYING_EPISODE - 1) * Constants.TOTAL_NUMBER_OF_LEVELS_PER_EPISODE;
-        if (LevelInstatination.levelsArray[levelNo].isTimeEnabled)
+        // Only a level inside the episode is read from the table and loaded; one past it ends the
+        // episode below.
+        if (ControllerScript.CURRENT_PLAYING_LEVEL <= Constants.TOTAL_NUMBER_OF_LEVELS_PER_EPISODE)
         {
+            // This is a flat index into the level table. For example, episode 2, level 3 with 10
+            // levels per episode gives 13. For any level of 1 or more, this formula never reaches
+            // index 0.
+            int levelNo = ControllerScript.CURRENT_PLAYING_LEVEL + (ControllerScript.CURRENT_PLAYING_EPISODE - 1) * Constants.TOTAL_NUMBER_OF_LEVELS_PER_EPISODE;
+            if (LevelInstatination.levelsArray[levelNo].isTimeEnabled)
+            {
 
-            timeRemaining = LevelInstatination.levelsArray[levelNo].levelTime;
-            HUDManagerScript.instance.isTimeActive = true;
-        }
+                timeRemaining = LevelInstatination.levelsArray[levelNo].levelTime;
+                HUDManagerScript.instance.isTimeActive = true;
+            }
 
-        // A level with a nonzero kick count is played by kicks. That turns off the timer even when
-        // the level also has a time limit.
-        if (LevelInstatination.levelsArray[levelNo].remainingHits != 0)
-        {
-            hitsRemaining = LevelInstatination.levelsArray[levelNo].remainingHits;
-            HUDManagerScript.instance.isTimeActive = false;
+            // A level with a nonzero kick count is played by kicks. That turns off the timer even when
+            // the level also has a time limit.
+            if (LevelInstatination.levelsArray[levelNo].remainingHits != 0)
+            {
+                hitsRemaining = LevelInstatination.levelsArray[levelNo].remainingHits;
+                HUDManagerScript.instance.isTimeActive = false;
+            }
+            targetRemaining = LevelInstatination.levelsArray[levelNo].targets;
+            Instantiate(Resources.Load("Levels/EpisodeNew_" + ControllerScript.CURRENT_PLAYING_EPISODE + "/Level" + ControllerScript.CURRENT_PLAYING_LEVEL));
+            HUDManagerScript.instance.SetupHudForLevels();
+            HUDManagerScript.instance.updateLevelLabel();
+            HUDManagerScript.instance.updateRemainingKicks();
         }
-        targetRemaining = LevelInstatination.levelsArray[levelNo].targets;
-        Instantiate(Resources.Load("Levels/EpisodeNew_" + ControllerScript.CURRENT_PLAYING_EPISODE + "/Level" + ControllerScript.CURRENT_PLAYING_LEVEL));
-        HUDManagerScript.instance.SetupHudForLevels();
-        HUDManagerScript.instance.updateLevelLabel();
-        HUDManagerScript.instance.updateRemainingKicks();
         // Going past the last level of an episode finishes that episode. The next episode unlocks,
         // up to the total number of episodes, and the level number is clamped back to the last
         // valid one so it still indexes the table.

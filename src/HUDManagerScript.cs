@@ -94,11 +94,11 @@ public class HUDManagerScript : MonoBehaviour{
 				remainingKicksSprite.parent.parent.gameObject.SetActive(false);
 			}
 			timerOrModeIDLabel.GetComponent<Timer>().enabled = true;
-			TimeSprite.name = "knockout";
+			TimeSprite.spriteName = "knockout";
 		}else{
 			timerOrModeIDLabel.text = string.Empty +GameManager.instance.hitsRemaining;
 			timerOrModeIDLabel.GetComponent<Timer>().enabled = false;
-			TimeSprite.name = "time Arcade";
+			TimeSprite.spriteName = "time Arcade";
 			// Sprite name is built from the level's hit count, e.g. 5 hits gives "5_hits"; a
 			// sprite of that name has to exist in the atlas.
 			remainingKicksSprite.spriteName = string.Empty + LevelInstatination.levelsArray[ControllerScript.CURRENT_PLAYING_LEVEL].remainingHits + "_hits";
@@ -137,10 +137,10 @@ public class HUDManagerScript : MonoBehaviour{
 	}
 	
 	void ManageProgressBar(bool isGoalLevel){
-		if(isGoalLevel ){
-			progressFlow.fillAmount = (GameManager.instance.targetDestroyed/ totalTargets);
+		if(!isGoalLevel ){
+			progressFlow.fillAmount = ((float)GameManager.instance.targetDestroyed/ totalTargets);
 		}else{
-			progressFlow.fillAmount = (GameManager.instance.Goals + totalGoals);
+			progressFlow.fillAmount = ((float)GameManager.instance.Goals / totalGoals);
 		}
 	}
 	

@@ -125,8 +125,8 @@ public class Launcher : MonoBehaviour
 
 	void Update () {
 		// The tag acts as the state. A press turns BallDisable into BallMove, and a finished swipe
-		// or launch sets it back to BallDisable.
-		if(Input.GetMouseButton(0)&&ball.gameObject.tag.Equals("BallDisable")){
+		// or launch sets it back to BallDisable. keepLaunching holds off presses while a kick waits.
+		if(Input.GetMouseButton(0)&&ball.gameObject.tag.Equals("BallDisable")&&!keepLaunching){
 			ball.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 			castRay();
 		}
@@ -157,7 +157,8 @@ public class Launcher : MonoBehaviour
 				switch (touch.phase){
 				case TouchPhase.Began:
 					
-					// Points accumulate across swipes until ResetBallPosition clears them.
+					// Each swipe starts its own points; a swipe too short to kick leaves none behind.
+					storePoints.Clear();
 					storePoints.Add(Input.mousePosition);
 					
 					touchStartPosition = touch.position;
@@ -249,6 +250,7 @@ public class Launcher : MonoBehaviour
 		GameObject wind = GameObject.FindGameObjectWithTag("windTag");
 		iTween.MoveBy(wind,iTween.Hash("x",-0.35f,"y",0,"z",0,"Time",2));
 		Launch(angle, swipePower, swipeVelocity);
+		keepLaunching=false;
 	}
 	
 	public void Launch(float angle, float swipePower)

@@ -13,8 +13,9 @@ public class LevelPlayTests : Play
 		Goal(-3f, 2f);
 		Assert.Equal(100, GameManager.instance.score);
 		Assert.Equal("1 / 2", Text("Score"));
+		Assert.Equal("time Arcade", GameObject.Find("TimeSprite").GetComponent<UISprite>().spriteName);
 		Goal(0f, 0.5f);
-		Assert.Equal(170, GameManager.instance.score);
+		Assert.Equal("170", Text("CompleteScore"));
 		Assert.Equal(3, ControllerScript.getLevelStars(1));
 		Assert.Equal(2, ControllerScript.getMaximumUnlockLevel());
 		Assert.Equal(500f, ControllerScript.getCoins());
@@ -62,6 +63,9 @@ public class LevelPlayTests : Play
 		Assert.Equal(4, GameManager.instance.hitsRemaining);
 		Hit("Target_1000");
 		Assert.Equal(3, ControllerScript.getMaximumUnlockLevel());
+		Assert.Equal(510f, ControllerScript.getCoins());
+		// The next level loaded while this one still stands: its score was paid out once already.
+		GameManager.instance.InstantiateLevel(3);
 		Assert.Equal(510f, ControllerScript.getCoins());
 	}
 

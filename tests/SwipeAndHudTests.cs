@@ -16,6 +16,8 @@ public class SwipeAndHudTests : Play
 		Do("swipe 540 200 840 1000 0.3");
 		Assert.True(GameObject.Find("Kicker").GetComponent<Animation>().isPlaying);
 		Assert.Equal(Vector3.zero, Body.velocity);
+		// Another swipe while the kick waits does not kick again.
+		Do("swipe 540 200 840 1000 0.1");
 		Wait(0.45f);
 		Assert.Equal(20.56f, Body.velocity.x, 2);
 		Assert.Equal(36.5f, Body.velocity.y, 2);
@@ -40,6 +42,8 @@ public class SwipeAndHudTests : Play
 	{
 		Open("GamePlay", 1);
 		Begin();
+		// A swipe too short to kick leaves no points behind.
+		Do("swipe 900 200 900 300 0.3");
 		// Its middle point lies 100 px left of its first one: Launcher.calculateAddForce gives -(27 / 108) * 100.
 		Do("swipe 540 200 340 1000 0.2");
 		Wait(0.5f);
